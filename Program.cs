@@ -13,10 +13,7 @@ public static class Program
 		player.overLapAnim2 = new GameObject("overLapAnim2");
 		player.overLapAnim3 = new GameObject("overLapAnim3");
 		player.overLapAnim4 = new GameObject("overLapAnim4");
-		Color[] colors = { player.color1, player.color2, player.color3, player.color4, new Color(1, 1, 1, 1) };
-		var stripes = new Color[colors.Length, 1];
-		for (int i = 0; i < colors.Length; i++)
-			stripes[i, 0] = colors[i];
+		var stripes = new Color[,] { { player.color1 }, { player.color2 }, { player.color3 }, { player.color4 }, { new Color(1, 1, 1, 1) } };
 		new GameObject("bg_renderCam") { camera = new Camera { targetTexture = new RenderTexture { pixels = stripes } } };
 		var background = new GameObject("background") { layer = 8 };
 		background.collider = new Collider { gameObject = background, area = new Rect(0, 0, 50, 10) };
