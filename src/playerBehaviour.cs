@@ -47,6 +47,7 @@ public class playerBehaviour : MonoBehaviour
 		{
 			if(hit.collider.gameObject.layer == 8){
 				pixelUV = hit.textureCoord;
+				Destroy(background);
 				background = GetRTPixels(renderCam.targetTexture, pixelUV.x, pixelUV.y);
 				currentColor = background.GetPixel(1,1);
 				
@@ -75,7 +76,7 @@ public class playerBehaviour : MonoBehaviour
 	
 	bool cCloseTo(Color fromColorm, Color toColor){
 		print(fromColorm.GetHashCode() + " | " + toColor.GetHashCode());
-		if(fromColorm.GetHashCode() - toColor.GetHashCode() > -50000000 && fromColorm.GetHashCode() - toColor.GetHashCode() < 50000000)
+		if(Mathf.Abs(fromColorm.r - toColor.r) < .1f && Mathf.Abs(fromColorm.g - toColor.g) < .1f && Mathf.Abs(fromColorm.b - toColor.b) < .1f)
 			return true;
 		return false;
 	}

@@ -4,6 +4,7 @@ namespace UnityEngine
 	public class Object
 	{
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => new GameObject(((GameObject)original).name) { transform = { position = position } };
+		public static void Destroy(Object obj) { }
 	}
 
 	public class MonoBehaviour : Object
@@ -50,7 +51,7 @@ namespace UnityEngine
 		public int height => pixels.GetLength(1);
 	}
 
-	public class Texture2D
+	public class Texture2D : Object
 	{
 		Color pixel;
 		public Texture2D(int width, int height) { }
@@ -86,6 +87,11 @@ namespace UnityEngine
 		public static float GetAxis(string axisName) => axes.GetValueOrDefault(axisName);
 	}
 
+	public static class Mathf
+	{
+		public static float Abs(float f) => Math.Abs(f);
+	}
+
 	public static class Time
 	{
 		public static float deltaTime;
@@ -101,9 +107,5 @@ namespace UnityEngine
 		public static Quaternion identity => default;
 	}
 	public record struct Rect(float x, float y, float width, float height);
-	public record struct Color(float r, float g, float b, float a)
-	{
-		// Channels packed as bytes, red highest.
-		public override int GetHashCode() => (int)(r * 255) << 24 | (int)(g * 255) << 16 | (int)(b * 255) << 8 | (int)(a * 255);
-	}
+	public record struct Color(float r, float g, float b, float a);
 }

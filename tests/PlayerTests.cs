@@ -18,6 +18,7 @@ public class PlayerTests
 	public void WalkingAcrossStripesSpawnsEachAnimOnce()
 	{
 		var player = Program.Scene();
+		GameObject.Find("bg_renderCam").camera.targetTexture.pixels[0, 0] = new Color(.96f, .63f, .07f, 1);
 		var spawned = Program.Play(player, 50);
 		Assert.Equal(new[] { "overLapAnim", "overLapAnim2", "overLapAnim3", "overLapAnim4" }, spawned.Select(o => o.name));
 		Assert.All(spawned, o => Assert.Equal((35f, new Vector3(.5f, .5f, .5f)), (o.transform.position.y, o.transform.localScale)));
