@@ -74,9 +74,9 @@ public class playerBehaviour : MonoBehaviour
 		}
 	}
 	
-	bool cCloseTo(Color fromColorm, Color toColor){
-		print(fromColorm.GetHashCode() + " | " + toColor.GetHashCode());
-		if(Mathf.Abs(fromColorm.r - toColor.r) < .1f && Mathf.Abs(fromColorm.g - toColor.g) < .1f && Mathf.Abs(fromColorm.b - toColor.b) < .1f)
+	bool cCloseTo(Color fromColor, Color toColor){
+		print(fromColor.GetHashCode() + " | " + toColor.GetHashCode());
+		if(Mathf.Abs(fromColor.r - toColor.r) < .1f && Mathf.Abs(fromColor.g - toColor.g) < .1f && Mathf.Abs(fromColor.b - toColor.b) < .1f)
 			return true;
 		return false;
 	}
