@@ -91,7 +91,7 @@ public class playerBehaviour : MonoBehaviour
 		
 		Texture2D tex = new Texture2D(1, 1);
 		
-		tex.ReadPixels(new Rect(normalizedX * (float)rt.width, normalizedY * (float)rt.height, 1f, 1f), 0, 0);
+		tex.ReadPixels(new Rect(normalizedX * rt.width, normalizedY * rt.height, 1f, 1f), 0, 0);
 		tex.Apply();
 		// Restore previously active render texture
 		RenderTexture.active = currentActiveRT;
